@@ -71,3 +71,12 @@ public class FlickerSettings
 	public float	noise;
 	public Vector2	noiseFrequency;
 }
+
+public enum WaveFunction
+{
+	SIN,
+	TRI,
+	SQR,
+	SAW,
+	INVSAW
+}
