@@ -31,5 +31,6 @@ public class Filter8Bit : MonoBehaviour
 	
 	void OnRenderImage(RenderTexture source, RenderTexture target)
 	{
+		Graphics.Blit(_target, target);
 	}
 }
