@@ -69,6 +69,7 @@ public class GRAdMob : MonoBehaviour
             if (Time.realtimeSinceStartup < _nextShowTime)
                 return;
         }
+        ChartBoostAndroid.cacheInterstitial(location);
     }
 
     /// <summary>
