@@ -22,7 +22,7 @@ public class GRAdMob : MonoBehaviour
         // The first non-forced interstitial cannot appear within ten minutes of Init.
         _nextShowTime = Time.realtimeSinceStartup + MINIMUM_TIME;
         // Width in inches: a 1536-pixel screen at 256 dpi is 6.0 and counts as a tablet.
-        _isTablet = Screen.width/Screen.dpi > 5.95f;
+        _isTablet = Screen.width/(Screen.dpi > 0 ? Screen.dpi : 264) > 5.95f;
 
         if (_isTablet)
         {

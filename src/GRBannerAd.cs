@@ -41,6 +41,8 @@ public class GRBannerAd : MonoBehaviour
 			MoPubAndroid.createBanner("YOUR_MOPUB_TABLET_AD_UNIT_ID", MoPubAdPlacement.BottomCenter);
 		else
 			MoPubAndroid.createBanner("YOUR_MOPUB_PHONE_AD_UNIT_ID", MoPubAdPlacement.BottomCenter);
+		// A new banner shows at once.
+		_showingAd = true;
 		
 		//init chartboost
 		Chartboost.init("YOUR_CHARTBOOST_APP_ID", "YOUR_CHARTBOOST_APP_SIGNATURE",

@@ -53,7 +53,7 @@ public class GRFlurry : MonoBehaviour
 	
 	public static void EndTimedEvent(string eventName, Dictionary<string,string> parameters)
 	{
-		FlurryAndroid.endTimedEvent(eventName);
+		FlurryAndroid.endTimedEvent(eventName, parameters);
 	}
 	
 	void OnApplicationPause(bool paused)

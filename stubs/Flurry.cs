@@ -15,6 +15,11 @@ public static class FlurryAndroid
 	}
 
 	public static void endTimedEvent(string eventName) { Plugin.Report("FlurryAndroid.endTimedEvent", eventName); }
+
+	public static void endTimedEvent(string eventName, Dictionary<string, string> parameters)
+	{
+		Plugin.Report("FlurryAndroid.endTimedEvent", eventName, string.Join(", ", parameters));
+	}
 }
 
 public class FlurryManager : MonoBehaviour

@@ -33,18 +33,17 @@ public class GRBannerAdTests
 	}
 
 	[Fact]
-	public void CreateBannerShowsOnceUntilDestroyBanner()
+	public void TheBannerShownAtInitializeHidesOnceUntilCreateBanner()
 	{
 		Restart(1280, 720, 320f);
 		string[] lines = Host.Lines(() =>
 		{
-			GRBannerAd.CreateBanner();
-			GRBannerAd.CreateBanner();
 			GRBannerAd.DestroyBanner();
 			GRBannerAd.DestroyBanner();
+			GRBannerAd.CreateBanner();
 			GRBannerAd.CreateBanner();
 		});
-		Assert.Equal(new[] { "MoPubAndroid.hideBanner(False)", "MoPubAndroid.hideBanner(True)", "MoPubAndroid.hideBanner(False)" }, lines);
+		Assert.Equal(new[] { "MoPubAndroid.hideBanner(True)", "MoPubAndroid.hideBanner(False)" }, lines);
 	}
 
 	[Fact]
