@@ -11,12 +11,12 @@ public class UIContainer : UIWidget
         {
             return;
         }
-        float num = (float) Screen.width / (float) Screen.height;
-        Vector3 vector;
+        float aspect = (float) Screen.width / Screen.height;
+        Vector3 scale;
         // On a 16:9 screen with manualHeight 720 and size 1, scale is 1280×720.
-        vector.x = (root.manualHeight * num) * Camera.main.orthographicSize;
-        vector.y = root.manualHeight * Camera.main.orthographicSize;
-        vector.z = 1f;
-        cachedTransform.localScale = vector;
+        scale.x = (root.manualHeight * aspect) * Camera.main.orthographicSize;
+        scale.y = root.manualHeight * Camera.main.orthographicSize;
+        scale.z = 1f;
+        cachedTransform.localScale = scale;
     }
 }
