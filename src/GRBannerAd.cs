@@ -120,7 +120,7 @@ public class GRBannerAd : MonoBehaviour
 	{
 		_videoCallback = callback;
 		// Sound is off only when the Mute preference is 1.
-		VungleAndroid.setSoundEnabled(PlayerPrefs.GetInt("Mute") == 1 ? false : true);
+		VungleAndroid.setSoundEnabled(PlayerPrefs.GetInt("Mute") != 1);
 		VungleAndroid.displayIncentivizedAdvert(true, SystemInfo.deviceUniqueIdentifier);
 	}
 	

@@ -20,7 +20,7 @@ public class GRFlurry : MonoBehaviour
 		ActivateSession(true);
 		
 		// A missing key reads as 0, so the first-run event is logged once and then marked with 1.
-		bool firstRun = PlayerPrefs.GetInt(FIRST_RUN) == 0 ? true : false;
+		bool firstRun = PlayerPrefs.GetInt(FIRST_RUN) == 0;
 		if (firstRun)
 		{
 			LogEvent(FIRST_RUN, false);
